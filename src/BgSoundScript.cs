@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class BgSoundScript : MonoBehaviour 
+{
+	// Use this for initialization
+	void Start () 
+	{		DontDestroyOnLoad(gameObject);
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
