@@ -1,0 +1,8 @@
+public enum LockID {
+	None,
+	Treatment,
+	Check,
+	Ballyo,
+	CleaningScanneryo,
+	Glassesyo
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// A tool's drop box (Gx &lt; x &lt; Lx, Gy &lt; y &lt; Ly), where it snaps and its i_val. rect2cont
+/// marks the first of a tool's two stages.
+/// </summary>
+public class dragValuesContainer : MonoBehaviour {
+	public float Gx, Lx, Gy, Ly;
+	public Vector3 pos;
+	public int i_val;
+	public bool rect2cont;
+}
