@@ -164,10 +164,7 @@ public static class Scenes
 	static void Box(GameObject tool, float gx, float lx, float gy, float ly, Vector3 pos, int value)
 	{
 		dragValuesContainer box = tool.AddComponent<dragValuesContainer>();
-		box.Gx = gx;
-		box.Lx = lx;
-		box.Gy = gy;
-		box.Ly = ly;
+		box.setBox(gx, lx, gy, ly);
 		box.pos = pos;
 		box.i_val = value;
 	}

@@ -13,10 +13,7 @@ public class BottleWork : MonoBehaviour {
 	{
 		yield return new WaitForSeconds (0.5f);
 		dragValuesContainer box = GetComponent<dragValuesContainer> ();
-		box.Gx = Gx;
-		box.Lx = Lx;
-		box.Gy = Gy;
-		box.Ly = Ly;
+		box.setBox (Gx, Lx, Gy, Ly);
 		box.pos = pos;
 		box.rect2cont = false;
 		StartCoroutine (GameManager.Instance.toolOn (this.gameObject));

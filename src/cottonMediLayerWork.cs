@@ -18,10 +18,7 @@ public class cottonMediLayerWork : MonoBehaviour {
 		MyParticles.TaskCompletionParticle ();
 		iTween.RotateTo (tool, iTween.Hash ("rotation", Vector3.zero, "time", 0.5f, "easetype", iTween.EaseType.linear));
 		dragValuesContainer box = tool.GetComponent<dragValuesContainer> ();
-		box.Gx = Gx;
-		box.Lx = Lx;
-		box.Gy = Gy;
-		box.Ly = Ly;
+		box.setBox (Gx, Lx, Gy, Ly);
 		box.rect2cont = false;
 		yield return new WaitForSeconds (0.5f);
 		StartCoroutine (GameManager.Instance.toolOn (tool));

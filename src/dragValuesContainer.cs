@@ -9,4 +9,15 @@ public class dragValuesContainer : MonoBehaviour {
 	public Vector3 pos;
 	public int i_val;
 	public bool rect2cont;
+
+	/// <summary>
+	/// Moves the box, as the levels do for a tool's second stage.
+	/// </summary>
+	public void setBox(float gx, float lx, float gy, float ly)
+	{
+		Gx = gx;
+		Lx = lx;
+		Gy = gy;
+		Ly = ly;
+	}
 }

@@ -19,10 +19,7 @@ public class ToolTests
 		GameObject tool = Obj(name, x, y);
 		tool.AddComponent<BoxCollider>().enabled = drag;
 		dragValuesContainer box = tool.AddComponent<dragValuesContainer>();
-		box.Gx = bx - 0.5f;
-		box.Lx = bx + 0.5f;
-		box.Gy = by - 0.5f;
-		box.Ly = by + 0.5f;
+		box.setBox(bx - 0.5f, bx + 0.5f, by - 0.5f, by + 0.5f);
 		box.pos = new Vector3(bx, by, 0);
 		box.rect2cont = stageOne;
 		box.i_val = value;
