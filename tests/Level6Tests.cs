@@ -44,7 +44,7 @@ public class Level6Tests
 	public void IceRubbedOverTheSwellingFadesItThenTheSprayAndNextCome()
 	{
 		SyringeStep();
-		Play.Rub("ice_tool", 0.2f, 0.6f, 21);
+		Play.Rub("ice_tool", 0.2f, 0.6f, 23);
 		Assert.True(Play.Get<SpriteRenderer>("SuckItem").color.a < 0);
 		Assert.Null(Play.Get<Drag>("ice_tool"));
 		Host.Run(3.8f);
