@@ -100,9 +100,8 @@ public static class Scenes
 		selection.AddComponent<LevelSelection>();
 		GameObject scroll = Obj("scroll");
 		GameObject item1 = Sprite("item_1", 0, 1.5f, scroll, "LevelSelection/itm_1");
-		Sprite("item_2", 10, 1.5f, scroll, "LevelSelection/itm_1");
 		Button(item1, selection, "loadnewLevel", 1);
-		foreach (string item in new[] { "item_1", "item_2" }) Sprite("lock", 0, 0, GameObject.Find(item)).SetActive(false);
+		foreach (GameObject item in new[] { item1, Sprite("item_2", 10, 1.5f, scroll, "LevelSelection/itm_1") }) Sprite("lock", 0, 0, item).SetActive(false);
 		for (int i = 1; i <= 6; i++)
 		{
 			GameObject button = Sprite("btn" + i, -1.5f + 1.5f * ((i - 1) % 3), -2.5f - 1.3f * ((i - 1) / 3));

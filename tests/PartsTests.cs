@@ -112,7 +112,7 @@ public class PartsTests
 	[Fact]
 	public void ParticlesPickTheirSystemsAndStopSwitchesThemOff()
 	{
-		string[] names = { "Scene_Complete", "cmlete1", "cmlete2", "Line_001", "Line_002", "Line_003", "Line_004", "Line_005", "Hit_01", "Hit_02", "Hit_03", "Hit_04", "Hit_05" };
+		string[] names = Play.Particles;
 		Host.Scene(34, "particles", () => { foreach (string name in names) Obj(name).AddComponent<ParticleSystem>(); });
 		Play.Start(34);
 		MyParticles.SceneCompPaticle();

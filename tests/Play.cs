@@ -8,6 +8,9 @@ static class Play
 {
 	static Play() { Scenes.Register(); }
 
+	// The particle systems that MyParticles finds.
+	public static readonly string[] Particles = new[] { "Scene_Complete", "cmlete1", "cmlete2", "Line_001", "Line_002", "Line_003", "Line_004", "Line_005", "Hit_01", "Hit_02", "Hit_03", "Hit_04", "Hit_05" };
+
 	public static void Start(object scene, bool clearPrefs = true)
 	{
 		if (clearPrefs) Host.ClearPrefs();

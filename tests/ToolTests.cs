@@ -40,8 +40,7 @@ public class ToolTests
 		{
 			foreach (string name in new[] { "hand", "hand1", "hand2", "ind" }) Obj(name);
 			foreach (string name in new[] { "rub", "bandsnd", "bandageSnd", "acheivement", "AppSnd", "Sndclick", "effclick", "moveclick" }) With<AudioSource>(Obj(name));
-			foreach (string name in new[] { "Scene_Complete", "cmlete1", "cmlete2", "Line_001", "Line_002", "Line_003", "Line_004", "Line_005", "Hit_01", "Hit_02", "Hit_03", "Hit_04", "Hit_05" })
-				With<ParticleSystem>(Obj(name));
+			foreach (string name in Play.Particles) With<ParticleSystem>(Obj(name));
 			Obj("next", 5, -4.5f);
 			place();
 		});
