@@ -17,6 +17,7 @@ public class mainPageBtnMove : MonoBehaviour
 	public bool b_jump;
 	public bool b_soundPlay;
 	public bool islocal;
+	bool b_sentBack;
 	// Use this for initialization
 	IEnumerator Start () {
 		b_movingItem = false;
@@ -40,16 +41,16 @@ public class mainPageBtnMove : MonoBehaviour
 
 	void Update () {
 		
-		if (b_movingItem) {
+		if (b_movingItem && !b_sentBack) {
 			// When delay is 0 the item is hidden instead of moved back.
 			if (delay != 0) {
-				b_movingItem = false;
+				b_sentBack = true;
 				iTween.MoveTo (this.gameObject, iTween.Hash ("position", backPos, "time", 1f,"delay",delay, "easetype", iTween.EaseType.linear));
 
 			} else {
 
 
-				b_movingItem = false;
+				b_sentBack = true;
 				this.gameObject.SetActive (false);
 
 			}

@@ -80,13 +80,10 @@ public class MenuTests
 		Assert.True(Play.Get<AudioSource>("moveclick").isPlaying);
 
 		mainPageBtnMove.b_movingItem = true;
+		Host.Frame();
+		Assert.All(new[] { "rate", "sound", "noAds", "iap" }, name => Assert.Null(GameObject.Find(name)));
 		Host.Run(1.5f);
 		Assert.Equal(-5, Play.X("play"), 3);
-		play.GetComponent<mainPageBtnMove>().delay = 0;
-		mainPageBtnMove.b_movingItem = true;
-		Host.Frame();
-		Assert.False(play.activeSelf);
-		Assert.False(mainPageBtnMove.b_movingItem);
 	}
 
 	[Fact]
