@@ -81,7 +81,7 @@ public class MenuTests
 
 		mainPageBtnMove.b_movingItem = true;
 		Host.Frame();
-		Assert.All(new[] { "rate", "sound", "noAds", "iap" }, name => Assert.Null(GameObject.Find(name)));
+		Assert.All(new[] { "rate", "sound", "noAds", "iap" }, name => Assert.Null(Play.Find(name)));
 		Host.Run(1.5f);
 		Assert.Equal(-5, Play.X("play"), 3);
 	}
