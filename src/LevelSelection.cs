@@ -6,8 +6,8 @@ using System.Collections;
 /// one that scrolls out.
 /// </summary>
 public class LevelSelection : MonoBehaviour {
-	int a;
-	int b;
+	int sceneNumber;
+	int sceneOffset;
 	void Awake () 
 	{
 		
@@ -16,9 +16,9 @@ public class LevelSelection : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		// b is the offset added to a level number to get the scene index used after the ad scene;
+		// sceneOffset, added to a level number, gives the scene index used after the ad scene;
 		// for example, level 5 gives 9.
-		a = 0;b=4; 
+		sceneNumber = 0;sceneOffset=4; 
 		iTween.ScaleTo (GameObject.Find("item_1"),iTween.Hash ("scale", new Vector3(1f,1f,1f),"time", 1f,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.pingPong));
 
 		// btn1 is not animated at the start; item_1 already pulses for it.
@@ -121,7 +121,7 @@ public class LevelSelection : MonoBehaviour {
 	{
 		PlayerPrefs.SetInt ("level",lvl);
 		// The stored scene index is the level number plus 4; for example, level 6 gives 10.
-		a = lvl + b;
+		sceneNumber = lvl + sceneOffset;
 		MainPage.ClickSounds ();
 		Debug.Log ("lev : " + lvl);
 		for(int i =1;i<=6;i++)
@@ -137,8 +137,8 @@ public class LevelSelection : MonoBehaviour {
 			// reads DProjectManager.loadSceneNumber, so it must be set before the load.
 			if (lvl <= PlayerPrefs.GetInt ("unlockLevel") && lvl > 3) {
 				Debug.Log ("mini video popup");
-				Debug.Log (a);
-				DProjectManager.loadSceneNumber = a;
+				Debug.Log (sceneNumber);
+				DProjectManager.loadSceneNumber = sceneNumber;
 
 				Application.LoadLevel (11);
 			} else {
