@@ -5,7 +5,7 @@ public class textEnable : MonoBehaviour {
 
 	public int startVal, endVal;
 	float val;
-	int a;
+	int finalVal;
 	float waitingVal;
 	public float i_wait;
 	public  bool b_start;
@@ -14,7 +14,7 @@ public class textEnable : MonoBehaviour {
 	void OnEnable()
 	{
 		// The int overload excludes its upper bound, so startVal itself is never picked.
-		a = Random.Range(endVal,startVal);
+		finalVal = Random.Range(endVal,startVal);
 		waitingVal = 0;
 		b_start = false;
 		val = startVal;
@@ -49,6 +49,6 @@ public class textEnable : MonoBehaviour {
 	}
 	void showText()
 	{
-		this.gameObject.GetComponent<Text>().text = "" + value + a;
+		this.gameObject.GetComponent<Text>().text = "" + value + finalVal;
 	}
 }
