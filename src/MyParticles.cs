@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class MyParticles : MonoBehaviour {
-	public static int a,b,c;
+	public static int completeNumber,lineNumber,hitNumber;
 	// Use this for initialization
 	void Start () 
 	{
@@ -20,16 +20,16 @@ public class MyParticles : MonoBehaviour {
 	public static void SceneCompPaticle()
 	{
 		GameObject.Find ("Scene_Complete").GetComponent<ParticleSystem> ().Play ();
-		a = UnityEngine.Random.Range (1, 3);
-		GameObject.Find ("cmlete" + a).GetComponent<ParticleSystem> ().Play ();
-		b = UnityEngine.Random.Range (1, 6);
-		GameObject.Find ("Line_00" + b).GetComponent<ParticleSystem> ().Play ();
+		completeNumber = UnityEngine.Random.Range (1, 3);
+		GameObject.Find ("cmlete" + completeNumber).GetComponent<ParticleSystem> ().Play ();
+		lineNumber = UnityEngine.Random.Range (1, 6);
+		GameObject.Find ("Line_00" + lineNumber).GetComponent<ParticleSystem> ().Play ();
 	}
 	public static void TaskCompletionParticle()
 	{
 		// Plays one of Hit_01 to Hit_05; each one must exist in every scene that calls this.
-		c = UnityEngine.Random.Range (1, 6);
-		GameObject.Find ("Hit_0" + c).GetComponent<ParticleSystem> ().Play ();
+		hitNumber = UnityEngine.Random.Range (1, 6);
+		GameObject.Find ("Hit_0" + hitNumber).GetComponent<ParticleSystem> ().Play ();
 	}
 	public static void stopParticl()
 	{

@@ -117,10 +117,10 @@ public class PartsTests
 		Play.Start(34);
 		MyParticles.SceneCompPaticle();
 		Func<string, bool> playing = name => Play.Get<ParticleSystem>(name).isPlaying;
-		Assert.True(playing("Scene_Complete") && playing("cmlete" + MyParticles.a) && playing("Line_00" + MyParticles.b));
+		Assert.True(playing("Scene_Complete") && playing("cmlete" + MyParticles.completeNumber) && playing("Line_00" + MyParticles.lineNumber));
 		Assert.Equal(3, names.Count(playing));
 		MyParticles.TaskCompletionParticle();
-		Assert.True(playing("Hit_0" + MyParticles.c));
+		Assert.True(playing("Hit_0" + MyParticles.hitNumber));
 		MyParticles.stopParticl();
 		Assert.Equal(5, names.Count(name => Play.Find(name) != null));
 	}
