@@ -112,16 +112,15 @@ public class PartsTests
 	[Fact]
 	public void ParticlesPickTheirSystemsAndStopSwitchesThemOff()
 	{
-		string[] names = Play.Particles;
-		Host.Scene(34, "particles", () => { foreach (string name in names) Obj(name).AddComponent<ParticleSystem>(); });
+		Host.Scene(34, "particles", () => { foreach (string name in Play.Particles) Obj(name).AddComponent<ParticleSystem>(); });
 		Play.Start(34);
 		MyParticles.SceneCompPaticle();
 		Func<string, bool> playing = name => Play.Get<ParticleSystem>(name).isPlaying;
 		Assert.True(playing("Scene_Complete") && playing("cmlete" + MyParticles.completeNumber) && playing("Line_00" + MyParticles.lineNumber));
-		Assert.Equal(3, names.Count(playing));
+		Assert.Equal(3, Play.Particles.Count(playing));
 		MyParticles.TaskCompletionParticle();
 		Assert.True(playing("Hit_0" + MyParticles.hitNumber));
 		MyParticles.stopParticl();
-		Assert.Equal(5, names.Count(name => Play.Find(name) != null));
+		Assert.Equal(5, Play.Particles.Count(name => Play.Find(name) != null));
 	}
 }
