@@ -8,11 +8,11 @@ public class MainPage : MonoBehaviour {
 	public GameObject sndBtn;
 	public GameObject chartr ,chair;
 
-	public static AudioClip audio;
-	public static AudioClip audio1;
-	public static AudioClip audio2;
-	public static AudioClip audio3;
-	public static AudioClip audio4;
+	public static AudioClip appreciationClip;
+	public static AudioClip clickClip;
+	public static AudioClip effectClip;
+	public static AudioClip moveClip;
+	public static AudioClip hurtClip;
 
 
 	public AudioSource cotonRub;
@@ -128,8 +128,8 @@ public class MainPage : MonoBehaviour {
 		// Random.Range with ints excludes the top value, so this picks clips 1 to 32; each
 		// "Sound/N" must exist.
 		rand = UnityEngine.Random.Range(1,33);
-		audio =  Resources.Load("Sound/" + rand, typeof(AudioClip)) as AudioClip;
-		GameObject.Find ("AppSnd").GetComponent<AudioSource> ().clip = audio;
+		appreciationClip =  Resources.Load("Sound/" + rand, typeof(AudioClip)) as AudioClip;
+		GameObject.Find ("AppSnd").GetComponent<AudioSource> ().clip = appreciationClip;
 		GameObject.Find ("AppSnd").GetComponent<AudioSource> ().Play ();
 
 
@@ -139,8 +139,8 @@ public class MainPage : MonoBehaviour {
 		int rand;
 		// Picks click_1 to click_10.
 		rand = UnityEngine.Random.Range(1,11);
-		audio1 =  Resources.Load("Sound/click_" + rand, typeof(AudioClip)) as AudioClip;
-		GameObject.Find ("Sndclick").GetComponent<AudioSource> ().clip = audio1;
+		clickClip =  Resources.Load("Sound/click_" + rand, typeof(AudioClip)) as AudioClip;
+		GameObject.Find ("Sndclick").GetComponent<AudioSource> ().clip = clickClip;
 		GameObject.Find ("Sndclick").GetComponent<AudioSource> ().Play ();
 
 
@@ -150,8 +150,8 @@ public class MainPage : MonoBehaviour {
 		int rand;
 		// Picks effect1 to effect6.
 		rand = UnityEngine.Random.Range(1,7);
-		audio2 =  Resources.Load("Sound/effect"+ rand, typeof(AudioClip)) as AudioClip;
-		GameObject.Find ("effclick").GetComponent<AudioSource> ().clip = audio2;
+		effectClip =  Resources.Load("Sound/effect"+ rand, typeof(AudioClip)) as AudioClip;
+		GameObject.Find ("effclick").GetComponent<AudioSource> ().clip = effectClip;
 		GameObject.Find ("effclick").GetComponent<AudioSource> ().Play ();
 
 	}
@@ -159,8 +159,8 @@ public class MainPage : MonoBehaviour {
 	{
 		int rand;
 		rand = UnityEngine.Random.Range(1,7);
-		audio3 =  Resources.Load("Sound/move"+ rand, typeof(AudioClip)) as AudioClip;
-		GameObject.Find ("moveclick").GetComponent<AudioSource> ().clip = audio3;
+		moveClip =  Resources.Load("Sound/move"+ rand, typeof(AudioClip)) as AudioClip;
+		GameObject.Find ("moveclick").GetComponent<AudioSource> ().clip = moveClip;
 		GameObject.Find ("moveclick").GetComponent<AudioSource> ().Play ();
 
 	}
@@ -170,8 +170,8 @@ public class MainPage : MonoBehaviour {
 		// Picks hurt1 to hurt4. This shares the "moveclick" source with moveSounds, so one sound
 		// cuts off the other.
 		rand = UnityEngine.Random.Range(1,5);
-		audio4 =  Resources.Load("Sound/hurt"+ rand, typeof(AudioClip)) as AudioClip;
-		GameObject.Find ("moveclick").GetComponent<AudioSource> ().clip = audio4;
+		hurtClip =  Resources.Load("Sound/hurt"+ rand, typeof(AudioClip)) as AudioClip;
+		GameObject.Find ("moveclick").GetComponent<AudioSource> ().clip = hurtClip;
 		GameObject.Find ("moveclick").GetComponent<AudioSource> ().Play ();
 
 	}
